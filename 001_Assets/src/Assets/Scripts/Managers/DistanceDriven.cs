@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using Boo.Lang;
+
+[Serializable()]
+public class DistanceDriven : MonoBehaviour
+{
+	
+	public virtual void  Start()
+	{
+		this.thisTransForm = gameObject.transform;
+		this.startPosition = transform.position;
+		this.thisRigidbody = rigidbody;
+		StartCoroutine("CalcDist");
+	}
+	
+	public virtual IEnumerator  CalcDist()
+	{
+		while (true)
+		{
+			float mag = 0.00F;
+			float vel = 0.00F;
+			vel = rigidbody.velocity.sqrMagnitude * 0.08F;
+			mag = ((startPosition) - thisTransForm.position).sqrMagnitude * 0.00008F;
+			tSpeed.text = RuntimeServices.op_Addition("SPEED : ", Mathf.Floor(vel).ToString());
+			tDistance.text = RuntimeServices.op_Addition("DISTANCE : ", Mathf.Floor(mag).ToString());
+			yield return new WaitForSeconds(1);
+		}
+	}
+	
+	public virtual void  Main()
+	{
+	}
+	
+	public UnityEngine.Vector3 startPosition;
+	
+	public UnityEngine.Vector3 currentPosition;
+	
+	public float truckSpeed;
+	
+	public UnityEngine.GUIText tSpeed;
+	
+	public UnityEngine.GUIText tDistance;
+	
+	private UnityEngine.Transform thisTransForm;
+	
+	private UnityEngine.Rigidbody thisRigidbody;
+}

@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class LoadHelp : MonoBehaviour
+{
+    public Texture textIphone;
+
+    public Texture textMac;
+
+    public LoadHelp()
+    {
+    }
+
+    public virtual void Start()
+    {
+        if (Application.platform != RuntimePlatform.IPhonePlayer && Application.platform != RuntimePlatform.Android)
+            (this.gameObject.guiTexture as GUITexture).texture = textMac;
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+	public class RateMe : MonoBehaviour
+	{
+		public RateMe()
+		{
+		}
+	}

@@ -1,0 +1,51 @@
+using UnityEngine;
+using System.Collections;
+
+public class SpeedSlowTrigger : MonoBehaviour {
+
+	private Rigidbody truckRidgidbody;
+
+	public bool boosting = false;
+	
+	void Start () {
+		
+		truckRidgidbody = GameObject.Find("Truck").GetComponent<Rigidbody>();
+		
+	}
+
+	void OnTriggerEnter(Collider other)
+	{
+		print (other.tag);
+
+		if(other.tag == "Truck")
+		{
+			if(!boosting)
+			{
+
+				StartCoroutine("RunBoost");
+
+				AudioController.Play("SlowDown");
+
+				transform.renderer.enabled = false;
+
+			}
+		}
+		
+	}
+	
+	IEnumerator RunBoost()
+	{
+		boosting = true;
+
+		truckRidgidbody.drag = 2f;
+
+		yield return new WaitForSeconds(2f);
+
+		truckRidgidbody.drag = 0f;
+
+		boosting = false;
+
+			SpeedBoost.Instance.UnSpawn(gameObject.transform);
+	}
+	
+}

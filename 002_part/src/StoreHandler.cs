@@ -1,0 +1,11 @@
+using SimpleJSON;
+using UnityEngine;
+
+	public class StoreHandler : MonoBehaviour
+	{
+		public StoreHandler()
+		{
+		}
+
+		
+	}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+	public class StoreKitEventListenerTelvivel : MonoBehaviour
+	{
+		public StoreKitEventListenerTelvivel()
+		{
+		}
+	}
