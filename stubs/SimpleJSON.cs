@@ -1,0 +1,4 @@
+// Stand-in for SimpleJSON: the scripts name its namespace and use nothing in it.
+namespace SimpleJSON
+{
+}
