@@ -51,6 +51,7 @@ using UnityEngine;
 
 		private void count()
 		{
+			this.slider.sliderValue = this.loadOp.progress;
 		}
 
 	}

@@ -18,6 +18,7 @@ using UnityEngine;
 		private void Awake()
 		{
 			PrefManager.Instance = this;
+			PrefManager.currentLevelName = this.NextSceneToLoad;
 
 		}
 

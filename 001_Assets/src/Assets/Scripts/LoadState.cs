@@ -9,6 +9,8 @@ public class LoadState : MonoBehaviour
 	
 	public virtual void  Start()
 	{
+		GameManager.levels = PlayerPrefsX.GetStringArray("levels");
+		GameManager.levelStars = PlayerPrefsX.GetStringArray("levelStars");
 	}
 	
 	public virtual void  Update()
