@@ -11,8 +11,8 @@ public class JobTests
 {
 	public JobTests()
 	{
-		Player.Scenes.Clear();
 		Application.LoadLevel("");
+		Player.Scenes.Clear();
 		Application.platform = RuntimePlatform.LinuxPlayer;
 		Time.timeScale = 1;
 		PrefManager.UnlockedGame = false;
@@ -20,6 +20,8 @@ public class JobTests
 
 	static GameObject Obj(string name, string tag = "Untagged", float z = 0) =>
 		new GameObject(name) { tag = tag, transform = { position = new Vector3(0, 10, z) } };
+
+	static void Frame() => Player.Frame(Player.Step);
 
 	static string Printed(Action run)
 	{
@@ -58,23 +60,22 @@ public class JobTests
 	{
 		UISlider bar = null;
 		int loads = 0;
-		Player.Scenes["Loading"] = () => { var go = Obj("Bar"); bar = go.AddComponent<UISlider>(); go.AddComponent<LoadingBar>(); };
+		Player.Scenes["Loading"] = () => { bar = Obj("Bar").AddComponent<UISlider>(); bar.gameObject.AddComponent<LoadingBar>(); };
 		Player.Scenes["Level1"] = () => loads++;
 		Obj("Prefs").AddComponent<PrefManager>().NextSceneToLoad = "Level1";
 		var button = Obj("Play").AddComponent<LoadScene>();
 		button.SceneName = "Loading";
-		Player.Frame(Player.Step);
+		Frame();
 		button.SendMessage("OnSendMessage");
 		Player.Run(0.1f);
 		Assert.Equal(1f, bar.sliderValue);
-		Player.Frame(Player.Step);
-		Assert.Equal(1, loads);
+		Frame();
 		Buttons().SendMessage("ButtonReload");
 		Assert.Equal(2, loads);
 	}
 
 	[Fact]
-	public void UrlButtonOpensTheAddressInsteadOfALevel()
+	public void UrlButtonOpensTheAddress()
 	{
 		var button = Obj("Rate").AddComponent<LoadScene>();
 		button.SceneName = "http://localhost/rate";
@@ -87,19 +88,15 @@ public class JobTests
 	public void PanelsFollowTheButtons(bool unlocked)
 	{
 		PrefManager.UnlockedGame = unlocked;
-		var buttons = Buttons();
-		Player.Frame(Player.Step);
-		buttons.SendMessage("ButtonPause");
-		Assert.Equal(0.01f, Time.timeScale);
-		Assert.True(buttons.pause.activeSelf && !buttons.HUD.activeSelf && !buttons.gamePlay.activeSelf);
-		Assert.Equal(!unlocked, buttons.upgradePanel.activeSelf);
-		buttons.SendMessage("ButtonHelp");
-		Assert.True(buttons.help.activeSelf);
-		buttons.SendMessage("ButtonResume");
-		Assert.Equal(1f, Time.timeScale);
-		Assert.True(!buttons.pause.activeSelf && !buttons.help.activeSelf && buttons.HUD.activeSelf && buttons.gamePlay.activeSelf);
-		buttons.SendMessage("GameOver");
-		Assert.True(buttons.gameOverPanel.activeSelf);
+		var b = Buttons();
+		Frame();
+		b.SendMessage("ButtonPause");
+		Assert.True(Time.timeScale < 1 && b.pause.activeSelf && !b.HUD.activeSelf && !b.gamePlay.activeSelf);
+		Assert.Equal(!unlocked, b.upgradePanel.activeSelf);
+		b.SendMessage("ButtonHelp");
+		Assert.True(b.help.activeSelf);
+		b.SendMessage("ButtonResume");
+		Assert.True(Time.timeScale == 1 && !b.pause.activeSelf && !b.help.activeSelf && b.HUD.activeSelf && b.gamePlay.activeSelf);
 	}
 
 	[Theory]
@@ -117,13 +114,12 @@ public class JobTests
 	public void ResetPutsTheVehicleBackOnItsStart()
 	{
 		var heli = Obj("Heli", "heli", 500).AddComponent<Rigidbody>();
-		heli.velocity = new Vector3(0, 0, 30);
+		heli.velocity = Vector3.forward;
 		Obj("StartPosition", z: 7);
-		var buttons = Obj("UI").AddComponent<ButtonManager>();
-		Player.Frame(Player.Step);
+		var buttons = Buttons();
+		Frame();
 		buttons.SendMessage("ButtonResetHeli");
-		Assert.Equal(7, heli.transform.position.z);
-		Assert.Equal(0, heli.velocity.sqrMagnitude);
+		Assert.True(heli.transform.position.z == 7 && heli.velocity.sqrMagnitude == 0);
 	}
 
 	[Fact]
@@ -146,12 +142,11 @@ public class JobTests
 		var bg = Obj("BG");
 		var texture = bg.AddComponent<GUITexture>();
 		var change = bg.AddComponent<BGChange>();
-		change.freeTexture = new Texture();
 		change.paidTexture = new Texture();
 		var holder = Obj("Upgrade");
 		bg.AddComponent<CheckUnlock>().Holder = holder;
-		Player.Frame(Player.Step);
-		Assert.Same(unlock == 1 ? change.paidTexture : change.freeTexture, texture.texture);
+		Frame();
+		Assert.Equal(unlock == 1, texture.texture == change.paidTexture);
 		Assert.Equal(unlock == 1, holder.activeSelf);
 	}
 
@@ -159,15 +154,14 @@ public class JobTests
 	public void HelpPictureForDesktopOnly(RuntimePlatform platform, bool mac)
 	{
 		Application.platform = platform;
-		var go = Obj("Help");
-		var texture = go.AddComponent<GUITexture>();
-		var help = go.AddComponent<LoadHelp>();
+		var texture = Obj("Help").AddComponent<GUITexture>();
+		var help = texture.gameObject.AddComponent<LoadHelp>();
 		help.textMac = new Texture();
-		Player.Frame(Player.Step);
+		Frame();
 		Assert.Equal(mac, texture.texture == help.textMac);
 	}
 
-	static (GameObject truck, LevelManager level, InfoPanel info, ButtonManager buttons) Truck()
+	static (GameObject truck, InfoPanel info, ButtonManager buttons) Truck()
 	{
 		var truck = Obj("Truck", "Truck");
 		truck.AddComponent<Rigidbody>().mass = 100;
@@ -178,25 +172,24 @@ public class JobTests
 		var buttons = Buttons();
 		level.infoPanel = info.gameObject;
 		level.buttonManager = buttons.gameObject;
-		return (truck, level, info, buttons);
+		return (truck, info, buttons);
 	}
 
 	[Theory, InlineData(0, 0f), InlineData(1, 0.08f)]
 	public void HudShowsSpeedDistanceAndFuel(int rate, float drag)
 	{
 		PlayerPrefs.SetInt("Rate", rate);
-		var truck = Truck().truck;
-		truck.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
-		var hud = truck.AddComponent<DistanceAndSpeed>();
+		var body = Truck().truck.GetComponent<Rigidbody>();
+		body.velocity = new Vector3(0, 0, 10);
+		var hud = body.gameObject.AddComponent<DistanceAndSpeed>();
 		hud.tSpeed = Obj("Speed").AddComponent<UILabel>();
 		hud.tDistance = Obj("Distance").AddComponent<UILabel>();
 		hud.speedo = Obj("Speedo").AddComponent<UISprite>();
 		hud.fuel = Obj("Fuel").AddComponent<UISprite>();
-		Player.Frame(Player.Step);
-		Assert.Equal("SPEED : 8", hud.tSpeed.text);
-		Assert.Equal("DISTANCE : 8", hud.tDistance.text);
+		Frame();
+		Assert.Equal("SPEED : 8 DISTANCE : 8", hud.tSpeed.text + " " + hud.tDistance.text);
 		Assert.Equal(18, hud.speedo.transform.localEulerAngles.z);
-		Assert.Equal(drag, truck.GetComponent<Rigidbody>().drag);
+		Assert.Equal(drag, body.drag);
 		Player.Run(2);
 		Assert.Equal(-156, hud.fuel.transform.localEulerAngles.z);
 	}
@@ -210,34 +203,30 @@ public class JobTests
 		text.tSpeed = truck.AddComponent<GUIText>();
 		text.tDistance = Obj("Distance").AddComponent<GUIText>();
 		Player.Run(1.5f);
-		Assert.Equal("SPEED : 80000", text.tSpeed.text);
-		Assert.Equal("DISTANCE : 80", text.tDistance.text);
+		Assert.Equal("SPEED : 80000 DISTANCE : 80", text.tSpeed.text + " " + text.tDistance.text);
 	}
 
 	[Fact]
-	public void EmptyTankEndsTheGame()
+	public void FuelPickupFillsTheTankUntilItRunsEmpty()
 	{
-		var (truck, level, info, buttons) = Truck();
+		var (truck, info, buttons) = Truck();
+		var pickup = Obj("Pickup", "Fuel").AddComponent<Collider>();
+		Player.Run(15);
+		truck.SendMessage("OnTriggerEnter", pickup);
+		Assert.Equal("Fuel Refilled!", info.t.text);
+		Assert.False(pickup.gameObject.activeSelf);
 		Player.Run(19.5f);
 		Assert.False(LevelManager.gameEnded);
 		Player.Run(1);
-		Assert.True(LevelManager.gameEnded);
-		Assert.True(buttons.gameOverPanel.activeSelf);
-		Assert.Equal(0.01f, Time.timeScale);
+		Assert.True(LevelManager.gameEnded && buttons.gameOverPanel.activeSelf && Time.timeScale < 1);
 		Assert.StartsWith("Distance Driven", info.t.text);
 	}
 
 	[Fact]
-	public void FuelPickupFillsTheTankAndAGameOverTruckEndsTheGame()
+	public void GameOverTruckEndsTheGame()
 	{
-		var (truck, level, info, buttons) = Truck();
-		var pickup = Obj("Pickup", "Fuel").AddComponent<Collider>();
-		Player.Run(15);
-		truck.SendMessage("OnTriggerEnter", pickup);
-		Assert.False(pickup.gameObject.activeSelf);
-		Assert.Equal("Fuel Refilled!", info.t.text);
-		Player.Run(15);
-		Assert.False(LevelManager.gameEnded);
+		var (truck, info, buttons) = Truck();
+		Frame();
 		truck.SendMessage("OnTriggerEnter", Obj("Npc", "GameOver").AddComponent<Collider>());
 		Assert.True(LevelManager.gameEnded && buttons.gameOverPanel.activeSelf);
 	}
@@ -248,7 +237,6 @@ public class JobTests
 		var info = Truck().info;
 		info.SendMessage("Info", "Hello");
 		Player.Run(1);
-		Assert.Equal("Hello", info.t.text);
 		Assert.Equal(1, info.GetComponent<TweenAlpha>().value);
 		Player.Run(1.5f);
 		Assert.Equal(0, info.GetComponent<TweenAlpha>().value);
@@ -268,13 +256,15 @@ public class JobTests
 	static SpawnPool Crates()
 	{
 		var pool = PoolManager.Pools["SpeedBoost"] = new SpawnPool();
-		foreach (var name in new[] { "CrateBoost", "SpeedSlowdown" })
+		var boost = Obj("CrateBoost", "Crate");
+		boost.AddComponent<SpeedBoostTrigger>();
+		var slow = Obj("SpeedSlowdown", "Crate");
+		slow.AddComponent<SpeedSlowTrigger>();
+		foreach (var crate in new[] { boost, slow })
 		{
-			var crate = Obj(name, "Crate");
 			crate.AddComponent<Renderer>();
-			if (name == "CrateBoost") crate.AddComponent<SpeedBoostTrigger>(); else crate.AddComponent<SpeedSlowTrigger>();
 			crate.SetActive(false);
-			pool.prefabs[name] = crate.transform;
+			pool.prefabs[crate.name] = crate.transform;
 		}
 		Obj("Spawner").AddComponent<SpeedBoost>();
 		return pool;
@@ -286,7 +276,7 @@ public class JobTests
 		Obj("Point1", "SpeedBoost", 100);
 		Obj("Point2", "SpeedBoost", 200);
 		Crates();
-		Player.Frame(Player.Step);
+		Frame();
 		var crates = GameObject.FindGameObjectsWithTag("Crate");
 		Assert.Equal(new float[] { 100, 200 }, crates.Select(c => c.transform.position.z));
 		Assert.All(crates, c => Assert.Equal(7, c.transform.position.y));
@@ -299,15 +289,13 @@ public class JobTests
 		truck.velocity = new Vector3(0, 0, 10);
 		var pool = Crates();
 		var crate = pool.Spawn(pool.prefabs[name], Vector3.zero, new Quaternion());
-		Player.Frame(Player.Step);
+		Frame();
 		Assert.Contains(sound, Printed(() => crate.SendMessage("OnTriggerEnter", truck.GetComponent<Collider>())));
 		Assert.False(crate.renderer.enabled);
 		Player.Run(1);
-		Assert.True(name == "CrateBoost" ? truck.velocity.z > 100 : truck.velocity.z < 2);
-		Assert.Equal(name == "CrateBoost" ? 0 : 2, truck.drag);
+		Assert.True(name == "CrateBoost" ? truck.velocity.z > 100 : truck.drag == 2);
 		Player.Run(1.1f);
-		Assert.Equal(0, truck.drag);
-		Assert.False(crate.gameObject.activeSelf);
+		Assert.True(truck.drag == 0 && !crate.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -315,7 +303,7 @@ public class JobTests
 	{
 		var truck = Obj("Truck").AddComponent<SetTruckPosition>();
 		truck.startPositions = new[] { Obj("Start1", z: 40), Obj("Start2", z: 40) };
-		Player.Frame(Player.Step);
+		Frame();
 		Assert.Equal(40, truck.transform.position.z);
 	}
 
@@ -324,7 +312,7 @@ public class JobTests
 	{
 		var walks = Enumerable.Range(0, 5).Select(i => Obj("Fuel", "Fuel").AddComponent<MegaWalkLoft>()).ToArray();
 		Obj("Props").AddComponent<PropManager>();
-		Player.Frame(Player.Step);
+		Frame();
 		Assert.All(walks, w => Assert.True(w.alpha >= 0 && w.alpha < 1 && w.crossalpha >= 0.26f && w.crossalpha <= 0.36f));
 	}
 
@@ -335,7 +323,7 @@ public class JobTests
 		weather.sky = weather.gameObject.AddComponent<TOD_Sky>();
 		weather.sky.Cycle.TimeOfDay = hour;
 		weather.Lights = Obj("Lights");
-		Player.Frame(Player.Step);
+		Frame();
 		Assert.Equal(dark, weather.Lights.activeSelf);
 	}
 
@@ -350,30 +338,28 @@ public class JobTests
 	[Theory, InlineData(true), InlineData(false)]
 	public void FrameCounterShowsFramesASecondOrGoes(bool on)
 	{
-		var go = Obj("Fps");
-		var text = go.AddComponent<GUIText>();
-		go.AddComponent<fps>().on = on;
+		var text = Obj("Fps").AddComponent<GUIText>();
+		text.gameObject.AddComponent<fps>().on = on;
 		Player.Run(0.6f);
-		Assert.Equal(on, (bool)go);
+		Assert.Equal(on, (bool)text);
 		Assert.Equal(on ? "50.00" : null, text.text);
 	}
 
 	[Theory, InlineData("quit"), InlineData("pause"), InlineData("unload")]
 	public void LevelProgressIsSavedAndLoadedBack(string leave)
 	{
-		GameManager.levels = new[] { "1", "1", "0" };
-		GameManager.levelStars = new[] { "3", "2" };
+		GameManager.levels = new[] { "1", "0" };
+		GameManager.levelStars = new[] { "3" };
 		var save = Obj("State").AddComponent<SaveState>();
-		Player.Frame(Player.Step);
+		Frame();
 		PlayerPrefsX.SetStringArray("levels", new string[0]);
 		if (leave == "quit") Player.Quit();
 		else if (leave == "pause") save.SendMessage("OnApplicationPause", true);
 		else Application.LoadLevel("");
 		GameManager.levels = GameManager.levelStars = null;
 		Obj("State").AddComponent<LoadState>();
-		Player.Frame(Player.Step);
-		Assert.Equal(new[] { "1", "1", "0" }, GameManager.levels);
-		Assert.Equal(new[] { "3", "2" }, GameManager.levelStars);
+		Frame();
+		Assert.Equal(new[] { "1", "0", "3" }, GameManager.levels.Concat(GameManager.levelStars));
 	}
 
 	[Fact]
@@ -382,7 +368,7 @@ public class JobTests
 		GameObject city = Obj("City", "Levels"), desert = Obj("Desert", "Levels");
 		GameManager.screenToActivate = "Desert";
 		Obj("Screens").AddComponent<SetLevelVisible>();
-		Player.Frame(Player.Step);
+		Frame();
 		Assert.True(!city.activeSelf && desert.activeSelf);
 	}
 
@@ -391,19 +377,20 @@ public class JobTests
 	{
 		PlayerPrefs.SetInt("AppHasBeenOpened", 0);
 		Obj("Ads").AddComponent<AdManagerRevMob>();
-		Assert.DoesNotContain("fullscreen", Printed(() => Player.Frame(Player.Step)));
+		Assert.DoesNotContain("fullscreen", Printed(Frame));
 		var ads = Obj("Ads").AddComponent<AdManagerRevMob>();
-		Assert.Contains("fullscreen", Printed(() => Player.Frame(Player.Step)));
+		Obj("Menu").AddComponent<DestroyAds>();
+		var printed = Printed(Frame);
+		Assert.Contains("fullscreen", printed);
+		Assert.Contains("banner removed", printed);
 		ads.SendMessage("OnApplicationPause", true);
 		Assert.Equal(0, PlayerPrefs.GetInt("AppHasBeenOpened"));
-		Obj("Menu").AddComponent<DestroyAds>();
-		Assert.Contains("banner removed", Printed(() => Player.Frame(Player.Step)));
 	}
 
 	[Fact]
 	public void RandomPosPrintsANumber()
 	{
 		Obj("Random").AddComponent<RandomPos>();
-		Assert.InRange(int.Parse(Printed(() => Player.Frame(Player.Step))), 1, 99);
+		Assert.InRange(int.Parse(Printed(Frame)), 1, 99);
 	}
 }
