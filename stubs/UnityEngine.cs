@@ -262,15 +262,13 @@ namespace UnityEngine
 		static bool Live(Behaviour b) => b && b.gameObject.activeSelf;
 
 		static IEnumerable<Behaviour> Running => objects.ToArray().SelectMany(o => o.components.OfType<Behaviour>())
-			.Where(b => b.awake && b.enabled);
+			.Where(b => b.awake && b.enabled && Live(b));
 
 		internal static void Start(Behaviour b, IEnumerator e) => Resume((b, e, 0));
 
 		static void Resume((Behaviour b, IEnumerator e, float wait) r)
 		{
-			routines.Remove(r);
-			if (!r.e.MoveNext()) return;
-			routines.Add((r.b, r.e, r.e.Current is WaitForSeconds w ? w.seconds : 0));
+			if (r.e.MoveNext()) routines.Add((r.b, r.e, r.e.Current is WaitForSeconds w ? w.seconds : 0));
 		}
 
 		public static void Frame(float seconds)
@@ -285,14 +283,14 @@ namespace UnityEngine
 			fresh.RemoveAll(b => woken.Contains(b));
 			foreach (var b in woken) { b.awake = true; b.Call("Awake"); if (Live(b)) b.Call("OnEnable"); }
 			foreach (var b in woken.Where(Live)) b.Call("Start");
-			foreach (var b in Running.Where(Live)) b.Call("FixedUpdate");
+			foreach (var b in Running) b.Call("FixedUpdate");
 			foreach (var r in objects.Where(o => o.activeSelf).Select(o => o.GetComponent<Rigidbody>()).Where(r => r != null))
 			{
 				r.velocity = (r.velocity + r.force * (Time.deltaTime / r.mass)) * Math.Max(0, 1 - r.drag * Time.deltaTime);
 				r.transform.position += r.velocity * Time.deltaTime;
 				r.force = Vector3.zero;
 			}
-			foreach (var b in Running.Where(Live)) b.Call("Update");
+			foreach (var b in Running) b.Call("Update");
 			foreach (var r in routines.ToArray())
 			{
 				routines.Remove(r);
