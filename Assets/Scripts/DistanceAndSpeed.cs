@@ -20,7 +20,7 @@ public class DistanceAndSpeed : MonoBehaviour {
 	
 	private float fuelAmount;
 	
-	Transform thisTransForm;
+	Transform thisTransform;
 	
 	Rigidbody thisRigidbody;
 	
@@ -30,7 +30,7 @@ public class DistanceAndSpeed : MonoBehaviour {
 		
 		distance = 0f;
 		
-		thisTransForm = gameObject.transform;
+		thisTransform = gameObject.transform;
 		startPosition = transform.position;
 		
 		thisRigidbody = rigidbody;
@@ -58,7 +58,7 @@ public class DistanceAndSpeed : MonoBehaviour {
 				
 				distance += Mathf.Floor(vel);
 				
-				float mag = (startPosition- thisTransForm.position).sqrMagnitude* 0.00008f;
+				float mag = (startPosition- thisTransform.position).sqrMagnitude* 0.00008f;
 				
 				tSpeed.text = "SPEED : " + Mathf.Floor(vel).ToString();
 				tDistance.text = "DISTANCE : " + distance.ToString();

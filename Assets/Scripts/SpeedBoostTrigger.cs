@@ -3,13 +3,13 @@ using System.Collections;
 
 public class SpeedBoostTrigger : MonoBehaviour {
 
-	private Rigidbody truckRidgidbody;
+	private Rigidbody truckRigidbody;
 
 	public bool boosting = false;
 
 	void Start () {
 
-			truckRidgidbody = GameObject.Find("Truck").GetComponent<Rigidbody>();
+			truckRigidbody = GameObject.Find("Truck").GetComponent<Rigidbody>();
 
 	}
 
@@ -51,7 +51,7 @@ public class SpeedBoostTrigger : MonoBehaviour {
 			return;
 		}
 
-		truckRidgidbody.AddRelativeForce(Vector3.forward * 50000);
+		truckRigidbody.AddRelativeForce(Vector3.forward * 50000);
 
 
 	}

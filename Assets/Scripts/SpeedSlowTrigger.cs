@@ -3,13 +3,13 @@ using System.Collections;
 
 public class SpeedSlowTrigger : MonoBehaviour {
 
-	private Rigidbody truckRidgidbody;
+	private Rigidbody truckRigidbody;
 
 	public bool boosting = false;
 	
 	void Start () {
 		
-		truckRidgidbody = GameObject.Find("Truck").GetComponent<Rigidbody>();
+		truckRigidbody = GameObject.Find("Truck").GetComponent<Rigidbody>();
 		
 	}
 
@@ -37,11 +37,11 @@ public class SpeedSlowTrigger : MonoBehaviour {
 	{
 		boosting = true;
 
-		truckRidgidbody.drag = 2f;
+		truckRigidbody.drag = 2f;
 
 		yield return new WaitForSeconds(2f);
 
-		truckRidgidbody.drag = 0f;
+		truckRigidbody.drag = 0f;
 
 		boosting = false;
 

@@ -11,7 +11,7 @@ public class DistanceDriven : MonoBehaviour
 	
 	public virtual void  Start()
 	{
-		this.thisTransForm = gameObject.transform;
+		this.thisTransform = gameObject.transform;
 		this.startPosition = transform.position;
 		this.thisRigidbody = rigidbody;
 		StartCoroutine("CalcDist");
@@ -24,7 +24,7 @@ public class DistanceDriven : MonoBehaviour
 			float mag = 0.00F;
 			float vel = 0.00F;
 			vel = rigidbody.velocity.sqrMagnitude * 0.08F;
-			mag = ((startPosition) - thisTransForm.position).sqrMagnitude * 0.00008F;
+			mag = ((startPosition) - thisTransform.position).sqrMagnitude * 0.00008F;
 			tSpeed.text = RuntimeServices.op_Addition("SPEED : ", Mathf.Floor(vel).ToString());
 			tDistance.text = RuntimeServices.op_Addition("DISTANCE : ", Mathf.Floor(mag).ToString());
 			yield return new WaitForSeconds(1);
@@ -45,7 +45,7 @@ public class DistanceDriven : MonoBehaviour
 	
 	public UnityEngine.GUIText tDistance;
 	
-	private UnityEngine.Transform thisTransForm;
+	private UnityEngine.Transform thisTransform;
 	
 	private UnityEngine.Rigidbody thisRigidbody;
 }
