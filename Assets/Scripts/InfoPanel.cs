@@ -18,20 +18,17 @@ public class InfoPanel : MonoBehaviour
 
 	void GameOver()
 	{
-		float num = Mathf.Floor(PlayerPrefs.GetFloat("BestDistance"));
-		string text = string.Empty;
-		string text2 = "\n\nFurthest Driven : " + num;
+		float best = Mathf.Floor(PlayerPrefs.GetFloat("BestDistance"));
+		string bestText = "\n\nFurthest Driven : " + best;
 
-		if (DistanceAndSpeed.distance > num)
+		if (DistanceAndSpeed.distance > best)
 		{
-			text2 = "\n\nNew Furthest Driven : " +DistanceAndSpeed.distance;
+			bestText = "\n\nNew Furthest Driven : " +DistanceAndSpeed.distance;
 
 			PlayerPrefs.SetFloat("BestDistance",DistanceAndSpeed.distance);
 		}
 
-		text = text + "Distance Driven : " + DistanceAndSpeed.distance;
-
-		this.t.text = text + text2;
+		this.t.text = "Distance Driven : " + DistanceAndSpeed.distance + bestText;
 		TweenAlpha.Begin(gameObject, 0.3f, 1f);
 	}
 

@@ -15,7 +15,7 @@ public class LoadHelp : MonoBehaviour
     public virtual void Start()
     {
         if (Application.platform != RuntimePlatform.IPhonePlayer && Application.platform != RuntimePlatform.Android)
-            (this.gameObject.guiTexture as GUITexture).texture = textMac;
+            this.gameObject.guiTexture.texture = textMac;
     }
 
     public virtual void Update()

@@ -26,19 +26,15 @@ using UnityEngine;
 
 			this.theTrucks = GameObject.FindGameObjectsWithTag("GameOver");
 
-			GameObject[] array = this.theTrucks;
-
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < this.theTrucks.Length; i++)
 			{
-				GameObject gameObject = array[i];
+				MegaWalkLoft walkLoft = this.theTrucks[i].GetComponent<MegaWalkLoft>();
 
-				MegaWalkLoft component = gameObject.GetComponent<MegaWalkLoft>();
+				float alpha = Random.Range(0, 1000);
 
-				float num = Random.Range(0, 1000);
+					alpha /= 100f;
 
-					num /= 100f;
-
-				component.alpha = num;
+				walkLoft.alpha = alpha;
 			}
 
 		}
@@ -48,24 +44,18 @@ using UnityEngine;
 
 			this.theFuel = GameObject.FindGameObjectsWithTag("Fuel");
 
-			GameObject[] array = this.theFuel;
-
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < this.theFuel.Length; i++)
 			{
 
-				GameObject gameObject = array[i];
+				MegaWalkLoft walkLoft = this.theFuel[i].GetComponent<MegaWalkLoft>();
 
-				MegaWalkLoft component = gameObject.GetComponent<MegaWalkLoft>();
+				float alpha = Random.Range(0, 100);
 
-				float num = Random.Range(0, 100);
+				alpha /= 100f;
 
-				num /= 100f;
+				walkLoft.crossalpha = Random.Range(0.26f, 0.36f);
 
-				float num2 = Random.Range(0.26f, 0.36f);
-
-				component.crossalpha = num2;
-
-				component.alpha = num;
+				walkLoft.alpha = alpha;
 
 			}
 

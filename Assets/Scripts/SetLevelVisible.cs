@@ -13,7 +13,7 @@ public class SetLevelVisible : MonoBehaviour
 	{
 		levels = GameObject.FindGameObjectsWithTag("Levels");
 		int item = 0;
-		int count = (levels).Length;
+		int count = levels.Length;
 		while(item < count)
 		{
 			if (GameManager.screenToActivate != levels[item].name)

@@ -21,10 +21,8 @@ public class DistanceDriven : MonoBehaviour
 	{
 		while (true)
 		{
-			float mag = 0.00F;
-			float vel = 0.00F;
-			vel = rigidbody.velocity.sqrMagnitude * 0.08F;
-			mag = ((startPosition) - thisTransform.position).sqrMagnitude * 0.00008F;
+			float vel = rigidbody.velocity.sqrMagnitude * 0.08F;
+			float mag = (startPosition - thisTransform.position).sqrMagnitude * 0.00008F;
 			tSpeed.text = RuntimeServices.op_Addition("SPEED : ", Mathf.Floor(vel).ToString());
 			tDistance.text = RuntimeServices.op_Addition("DISTANCE : ", Mathf.Floor(mag).ToString());
 			yield return new WaitForSeconds(1);

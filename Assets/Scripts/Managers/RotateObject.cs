@@ -13,7 +13,7 @@ public class RotateObject : MonoBehaviour
 	
 	public virtual void  Update()
 	{
-		transform.Rotate(0f, (90 * Time.deltaTime), 0f);
+		transform.Rotate(0f, 90 * Time.deltaTime, 0f);
 	}
 	
 	public virtual void  Main()
