@@ -3,10 +3,6 @@ using UnityEngine;
 
 	public class DestroyAds : MonoBehaviour
 	{
-		public DestroyAds()
-		{
-		}
-
 		private void Start()
 		{
 				AdBinding.destroyAdBanner();

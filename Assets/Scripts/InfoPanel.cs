@@ -4,11 +4,6 @@ public class InfoPanel : MonoBehaviour
 {
 	public UILabel t;
 
-	public InfoPanel()
-	{
-		
-	}
-
 	void Info(string message)
 	{
 		TweenAlpha.Begin(gameObject, 0.3f, 1f);

@@ -8,10 +8,6 @@ public class LoadHelp : MonoBehaviour
 
     public Texture textMac;
 
-    public LoadHelp()
-    {
-    }
-
     public virtual void Start()
     {
         if (Application.platform != RuntimePlatform.IPhonePlayer && Application.platform != RuntimePlatform.Android)

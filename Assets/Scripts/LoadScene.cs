@@ -2,14 +2,10 @@ using UnityEngine;
 
 public class LoadScene :MonoBehaviour {
 
-	
 	public bool loadUrl = false;
 
 	public string SceneName = string.Empty;
 
-	public LoadScene()
-	{
-	}
 
 	private void Start()
 	{

@@ -2,10 +2,6 @@ using UnityEngine;
 
 	public class LoadSceneResources : MonoBehaviour
 	{
-		public LoadSceneResources()
-		{
-		}
-
 		private void Start()
 		{
 		}

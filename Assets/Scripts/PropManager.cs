@@ -9,11 +9,6 @@ using UnityEngine;
 
 		private MegaLoftLayerScatter[] theLayers;
 
-		public PropManager()
-		{
-
-		}
-
 		private void Start()
 		{
 
